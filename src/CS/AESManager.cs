@@ -1,0 +1,45 @@
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
+
+namespace GaltaTra.CS
+{
+    class AESManager
+    {
+        public string GetEncryptString(string pStrPlainText)
+        {
+            StringBuilder tResultStr = new StringBuilder();
+
+            byte[] tKey = Properties.Resources.UserData;
+            byte[] tPlanTextBytes = Encoding.UTF8.GetBytes(pStrPlainText);
+
+            RijndaelManaged tRijndael = new RijndaelManaged();
+            tRijndael.Mode = CipherMode.ECB;
+            tRijndael.Padding = PaddingMode.Zeros;
+
+            tRijndael.Key = tKey;
+            ICryptoTransform tEncryptor = tRijndael.CreateEncryptor();
+
+            byte[] tEnrypetedBytes = tEncryptor.TransformFinalBlock(tPlanTextBytes, 0, tPlanTextBytes.Length);
+
+            //인코딩결과값확인
+            foreach (byte i in tEnrypetedBytes)
+            {
+
+                tResultStr.AppendFormat("{0:x2}", i);
+
+            }
+            return tResultStr.ToString();
+        }
+
+        public byte[] GetKeyByteArray()
+        {
+
+            MemoryStream tMemoryStream = new MemoryStream();
+            return tMemoryStream.ToArray();
+
+        }
+
+    }
+
+}
