@@ -450,8 +450,11 @@ namespace GaltaTra.Ctrls
             Graphics g = Graphics.FromImage(bitAll);
 
             // Forces the Arial face while keeping the current size, style and unit, whatever font
-            // was assigned.
-            this.Font = new Font("Arial", this.Font.Size, this.Font.Style, this.Font.Unit);
+            // was assigned. Assigned only when it differs, as FontChanged repaints: Mono raises it
+            // even for an equal font.
+            Font tArialFont = new Font("Arial", this.Font.Size, this.Font.Style, this.Font.Unit);
+            if (!tArialFont.Equals(this.Font))
+                this.Font = tArialFont;
 
             float minWidth = 0;
             float sclWidth = 0f;
