@@ -3,7 +3,6 @@ OLEDB  = stubs/OleDb/bin/System.Data.OleDb.dll
 GDI32  = stubs/gdi32/bin/libGdi32.so
 PORTAL = stubs/portal/bin/Portal.exe
 EXE    = src/bin/Debug/GaltaTra.exe
-TESTS  = tests/bin/Debug/GaltaTra.Tests.dll
 # The PROXY_PORT of stubs/install/userconf.csv, where the program looks for the portal.
 PORT   = 18080
 
