@@ -414,13 +414,13 @@ namespace GaltaTra
             hReq.Method = "POST";
             hReq.Proxy = proxyObject;
 
-            Stream stPost = hReq.GetRequestStream();
-            stPost.Write(param, 0, param.Length);
-            stPost.Close();
-
-            // Get Web Response
+            // Write Parameter and Get Web Response
             try
             {
+                Stream stPost = hReq.GetRequestStream();
+                stPost.Write(param, 0, param.Length);
+                stPost.Close();
+
                 HttpWebResponse hResp = (HttpWebResponse)hReq.GetResponse();
                 Stream stream = hResp.GetResponseStream();
                 StreamReader sReader = new StreamReader(stream);

@@ -138,14 +138,18 @@ namespace GaltaTra.Tests
         [Test]
         public void Login_WithAWrongPassword_ShowsTheErrorAndWritesNothing_AndAnEmptyFieldSendsNothing()
         {
+            string[] tError = new string[] { "Anmeldung fehlgeschlagen." + System.Environment.NewLine + "ID prüfen." };
             using (PortalStandIn tPortal = new PortalStandIn())
             using (FrmCertification tForm = NewForm("DEU", tPortal.Port))
             {
                 Connect(tForm);
                 List<string> tBefore = Installation.Conf();
-                Assert.AreEqual(new string[] { "Anmeldung fehlgeschlagen." + System.Environment.NewLine + "ID prüfen." }, Login(tForm, "dealer01", "wrong"));
+                Assert.AreEqual(tError, Login(tForm, "dealer01", "wrong"));
                 Assert.IsEmpty(Login(tForm, "dealer01", ""));
                 Assert.IsEmpty(Login(tForm, "", "pass1234"));
+                // A portal that goes away after the check gives the same error.
+                Installation.Get<Dictionary<string, string>>(tForm, "_dictProxyInfo")["PROXY_PORT"] = Installation.FreePort().ToString();
+                Assert.AreEqual(tError, Login(tForm, "dealer01", "pass1234"));
                 Assert.AreEqual(tBefore, Installation.Conf());
             }
         }
