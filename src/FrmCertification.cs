@@ -260,8 +260,8 @@ namespace GaltaTra
                 this.timer.Stop();
 
                 Dictionary<string, string> dictUserInfo = new Dictionary<string, string>();
-                dictUserInfo.Add("userid", tbxUserID.Text.Replace("'", "''"));
-                dictUserInfo.Add("passwd", tbxUserPass.Text.Replace("'", "''"));
+                dictUserInfo.Add("userid", tbxUserID.Text);
+                dictUserInfo.Add("passwd", tbxUserPass.Text);
                 DoLogin(dictUserInfo);
             }
         }

@@ -132,6 +132,14 @@ namespace GaltaTra.Tests
                 Assert.Contains("DEALER_NAME=Sample Motors//", tConf);
                 Assert.Contains("DEALER_DISTRIBUTOR=Sample Distribution & Co/Europe//", tConf);
                 Assert.IsFalse(tConf.Exists(delegate(string r) { return r.StartsWith("LOGIN_STATE"); }));
+
+                // An apostrophe reaches the portal as it was typed.
+                using (FrmCertification tSecond = new FrmCertification())
+                {
+                    Connect(tSecond);
+                    StringAssert.StartsWith("Certification is successfully completed", Login(tSecond, "dealer02", "it's-1234")[0]);
+                    Assert.Contains("DEALER_CODE=D0002//", Installation.Conf());
+                }
             }
         }
 
