@@ -60,6 +60,13 @@ namespace GaltaTra.Tests
                 Assert.AreSame(tButton.ImageMouseOverLeft, tButton.ShownLeft);
                 tButton.MouseOut();
                 Assert.AreSame(tButton.ImageNormalLeft, tButton.ShownLeft);
+
+                // A multi-line caption of more than two lines of its own is drawn, not widened forever.
+                tButton.IsMultiLine = true;
+                tButton.Text = "A\nB\nC\nA much wider line than the button";
+                using (Bitmap tBitmap = new Bitmap(tButton.Width, tButton.Height))
+                    tButton.DrawToBitmap(tBitmap, new Rectangle(Point.Empty, tButton.Size));
+                Assert.Greater(tButton.StringWidth, tButton.Width);
             }
         }
 

@@ -608,12 +608,14 @@ namespace GaltaTra.Ctrls
 
         /// <summary>
         /// Widens the wrap width by 10 pixels per recursive call until the wrapped caption is no
-        /// taller than two lines of (font height + 5). A 24-pixel font gives a 58-pixel limit. The
-        /// depth grows with how far the text overflows two lines.
+        /// taller than two lines of (font height + 5), or no longer wraps, as with a caption of
+        /// more than two lines of its own. A 24-pixel font gives a 58-pixel limit. The depth grows
+        /// with how far the text overflows two lines.
         /// </summary>
         public float getNewWidth(PaintEventArgs pe, string pStrText, int orgWidth)
         {
-            if (pe.Graphics.MeasureString(pStrText, this.Font, orgWidth).Height > (this.Font.GetHeight() + 5) * 2)
+            if (pe.Graphics.MeasureString(pStrText, this.Font, orgWidth).Height > (this.Font.GetHeight() + 5) * 2
+                && orgWidth < pe.Graphics.MeasureString(pStrText, this.Font).Width)
                 return getNewWidth(pe, pStrText, orgWidth + 10);
             else
                 return orgWidth;
