@@ -46,9 +46,12 @@ namespace GaltaTra.Tests
             {
                 WriteImage("C:/gvci/images/buttons/ve_sub_" + tPart + "_bt.png", tPart == "left" ? 10 : 12, 31);
                 WriteImage("C:/gvci/images/buttons/ve_sub_" + tPart + "_bt_o.png", 12, 31);
+                WriteImage("C:/gvci/images/buttons/ve_main_" + tPart + "_bt.png", 12, 41);
             }
             using (Button tButton = new Button())
             {
+                // A new button has the preset of its default type, Main.
+                Assert.AreEqual(new Size(24, 41), tButton.Size);
                 tButton.ButtonType = RoundButtonType.Sub;
                 Assert.IsNotNull(tButton.ImageNormalLeft);
                 Assert.IsNotNull(tButton.ImageMouseOverLeft);

@@ -249,8 +249,8 @@ namespace GaltaTra.Ctrls
             set
             {
                 _ButtonType = value;
-                // The constructor subscribes the handler that applies the preset. A new control
-                // keeps no images until ButtonType is assigned.
+                // The constructor subscribes the handler that applies the preset, and applies the
+                // preset of the default type itself.
                 ButtonTypeChanged(this, EventArgs.Empty);
             }
         }
@@ -320,6 +320,8 @@ namespace GaltaTra.Ctrls
             //Brushes.
             m_drawBrush = new SolidBrush(this.ForeColor);
             colorMatrix = new ColorMatrix(colorMatrixElements);
+            // The designer does not write out the default Main, so a new control applies it here.
+            SetButtonType(_ButtonType);
         }
 
         [Browsable(true)]
