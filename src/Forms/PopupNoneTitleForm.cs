@@ -16,6 +16,9 @@ namespace GaltaTra.Forms
                                                         int nHeightEllipse // height of ellipse
                                                         );
 
+        [DllImport("Gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         private Panel pnlRightFrame;
         private Panel pnlLeftFrame;
         private Panel pnlBottomFrame;
@@ -43,7 +46,10 @@ namespace GaltaTra.Forms
 
         private void PopupNoneTitleForm_SizeChanged(object sender, EventArgs e)
         {
-            this.Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, this.Width, this.Height, 9, 9));
+            IntPtr tRgn = CreateRoundRectRgn(0, 0, this.Width, this.Height, 9, 9);
+            this.Region = Region.FromHrgn(tRgn);
+            // Region.FromHrgn copies the region, so the handle is freed here.
+            DeleteObject(tRgn);
         }     
     }
 }

@@ -1,8 +1,9 @@
 /*
  * Stand-in for Windows' Gdi32.dll, which does not exist under Mono: it exports only
- * CreateRoundRectRgn, the one function PopupNoneTitleForm calls. Under Mono, Region.FromHrgn
- * takes a libgdiplus region pointer as its handle, so the rounded rectangle is built as a
- * libgdiplus path and turned into such a region. Built as libGdi32.so beside GaltaTra.exe.
+ * CreateRoundRectRgn and DeleteObject, the functions PopupNoneTitleForm calls. Under Mono,
+ * Region.FromHrgn takes a libgdiplus region pointer as its handle, so the rounded rectangle is
+ * built as a libgdiplus path and turned into such a region. Built as libGdi32.so beside
+ * GaltaTra.exe.
  */
 typedef void GpPath;
 typedef void GpRegion;
@@ -12,6 +13,7 @@ int GdipAddPathArc(GpPath *path, float x, float y, float width, float height, fl
 int GdipClosePathFigure(GpPath *path);
 int GdipCreateRegionPath(GpPath *path, GpRegion **region);
 int GdipDeletePath(GpPath *path);
+int GdipDeleteRegion(GpRegion *region);
 
 /* Like Windows, the right and bottom edges are left out; the corners are quarters of a
    nWidthEllipse by nHeightEllipse ellipse. Returns NULL when the region can't be made. */
@@ -33,4 +35,10 @@ GpRegion *CreateRoundRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nB
         region = 0;
     GdipDeletePath(path);
     return region;
+}
+
+/* Frees a region of CreateRoundRectRgn, the only objects this library makes. */
+int DeleteObject(GpRegion *hObject)
+{
+    return hObject != 0 && GdipDeleteRegion(hObject) == 0;
 }
