@@ -457,6 +457,8 @@ namespace GaltaTra.Ctrls
             Font tArialFont = new Font("Arial", this.Font.Size, this.Font.Style, this.Font.Unit);
             if (!tArialFont.Equals(this.Font))
                 this.Font = tArialFont;
+            else
+                tArialFont.Dispose();
 
             float minWidth = 0;
             float sclWidth = 0f;
@@ -606,6 +608,10 @@ namespace GaltaTra.Ctrls
                     imageAtt
                 );
             }
+            if (centerBrush != null)
+                centerBrush.Dispose();
+            g.Dispose();
+            bitAll.Dispose();
         }
 
         /// <summary>
