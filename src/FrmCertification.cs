@@ -413,6 +413,7 @@ namespace GaltaTra
             HttpWebRequest hReq = CALVOBEXWebRequest.GetRequest(strUri);
             hReq.Method = "POST";
             hReq.Proxy = proxyObject;
+            HttpWebResponse hResp = null;
 
             // Write Parameter and Get Web Response
             try
@@ -421,7 +422,7 @@ namespace GaltaTra
                 stPost.Write(param, 0, param.Length);
                 stPost.Close();
 
-                HttpWebResponse hResp = (HttpWebResponse)hReq.GetResponse();
+                hResp = (HttpWebResponse)hReq.GetResponse();
                 Stream stream = hResp.GetResponseStream();
                 StreamReader sReader = new StreamReader(stream);
                 string sResponse = sReader.ReadToEnd();
@@ -435,6 +436,11 @@ namespace GaltaTra
             catch (Exception ex)
             {
                 Debug.WriteLine(ex.Message);
+            }
+            finally
+            {
+                if (hResp != null)
+                    hResp.Close();
             }
 
             return dictResult;

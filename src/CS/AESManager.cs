@@ -21,6 +21,8 @@ namespace GaltaTra.CS
             ICryptoTransform tEncryptor = tRijndael.CreateEncryptor();
 
             byte[] tEnrypetedBytes = tEncryptor.TransformFinalBlock(tPlanTextBytes, 0, tPlanTextBytes.Length);
+            tEncryptor.Dispose();
+            tRijndael.Dispose();
 
             //인코딩결과값확인
             foreach (byte i in tEnrypetedBytes)

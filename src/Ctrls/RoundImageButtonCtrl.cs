@@ -434,6 +434,8 @@ namespace GaltaTra.Ctrls
         {
             base.OnForeColorChanged(e);
             // Change Brush to draw presentation string's foreground color.
+            if (m_drawBrush != null)
+                m_drawBrush.Dispose();
             m_drawBrush = new SolidBrush(this.ForeColor);
             this.Refresh();
         }
@@ -708,7 +710,7 @@ namespace GaltaTra.Ctrls
 
         #region IButtonControl Member
 
-        [DefaultValue(DialogResult.OK)]
+        [DefaultValue(DialogResult.None)]
         public DialogResult DialogResult
         {
             get { return m_DialogResult; }
@@ -721,10 +723,14 @@ namespace GaltaTra.Ctrls
         }
 
         /// <summary>
-        /// Lets a form's AcceptButton or CancelButton run the same Click handlers.
+        /// Lets a form's AcceptButton or CancelButton run the same Click handlers, and gives the
+        /// form the button's DialogResult.
         /// </summary>
         public void PerformClick()
         {
+            Form tForm = this.FindForm();
+            if (tForm != null)
+                tForm.DialogResult = m_DialogResult;
             OnClick(EventArgs.Empty);
         }
 
