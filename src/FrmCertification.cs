@@ -52,7 +52,7 @@ namespace GaltaTra
         private int _nSSLFailCnt = 0;
         #endregion
 
-        #region Initailize
+        #region Initialize
         public FrmCertification()
         {
             Control.CheckForIllegalCrossThreadCalls = false;
@@ -158,8 +158,7 @@ namespace GaltaTra
             string strSql;
 
             strSql = " SELECT VAL FROM Config WHERE ID = 'Area' ";
-            OleDbDataReader oReader = null;
-            oReader = db.ExecuteReader(strSql);
+            OleDbDataReader oReader = db.ExecuteReader(strSql);
             if (oReader.Read())
             {
                 _strArea = oReader.GetString(0);
@@ -206,10 +205,8 @@ namespace GaltaTra
 
             string strSql = "SELECT Message_ID, [" + _strLangcode.Replace("]", "]]") + "], ENG FROM CALVOBEX_MSG WHERE Module_Name = 'Certification' ";
 
-            OleDbDataReader oReader = null;
-
             db.Open();
-            oReader = db.ExecuteReader(strSql);
+            OleDbDataReader oReader = db.ExecuteReader(strSql);
             while (oReader.Read())
             {
                 if (!this._dictMultiLanguage.ContainsKey(oReader.GetString(0)))
@@ -339,7 +336,7 @@ namespace GaltaTra
             {
                 if (this._dictProxyInfo["PROXY_USE"] == "Y")
                 {
-                    proxyObject = proxyObject = new WebProxy(this._dictProxyInfo["PROXY_IP"] + ":" + this._dictProxyInfo["PROXY_PORT"], true, null, new NetworkCredential(this._dictProxyInfo["PROXY_ID"], this._dictProxyInfo["PROXY_PWD"]));
+                    proxyObject = new WebProxy(this._dictProxyInfo["PROXY_IP"] + ":" + this._dictProxyInfo["PROXY_PORT"], true, null, new NetworkCredential(this._dictProxyInfo["PROXY_ID"], this._dictProxyInfo["PROXY_PWD"]));
                 }
             }
 
@@ -372,7 +369,7 @@ namespace GaltaTra
         {
             WebProxy proxyObject = null;
 
-            AESManager _aesTool = new AESManager();
+            AESManager aesTool = new AESManager();
 
             if (this._dictProxyInfo.ContainsKey("PROXY_USE"))
             {
@@ -386,22 +383,17 @@ namespace GaltaTra
 
             Dictionary<string, string> dictResult = new Dictionary<string, string>();
 
-            // URI Setting
-            string strUri = string.Empty;
-            string strParam = string.Empty;
-
-            strUri = pStrUri;
             // Parameter Setting
-            strParam = "{";
+            string strParam = "{";
             foreach (string strKey in pDictParams.Keys)
             {
                 if (strKey == "userid")
                 {
-                    strParam += "\"" + strKey + "\":\"" + _aesTool.GetEncryptString(pDictParams[strKey].ToUpperInvariant()) + "\",";
+                    strParam += "\"" + strKey + "\":\"" + aesTool.GetEncryptString(pDictParams[strKey].ToUpperInvariant()) + "\",";
                 }
                 else
                 {
-                    strParam += "\"" + strKey + "\":\"" + _aesTool.GetEncryptString(pDictParams[strKey]) + "\",";
+                    strParam += "\"" + strKey + "\":\"" + aesTool.GetEncryptString(pDictParams[strKey]) + "\",";
                 }
             }
             strParam += "__";
@@ -410,7 +402,7 @@ namespace GaltaTra
             byte[] param = Encoding.UTF8.GetBytes(strParam);
 
             //  Web Request and write Parameter
-            HttpWebRequest hReq = CALVOBEXWebRequest.GetRequest(strUri);
+            HttpWebRequest hReq = CALVOBEXWebRequest.GetRequest(pStrUri);
             hReq.Method = "POST";
             hReq.Proxy = proxyObject;
             HttpWebResponse hResp = null;
@@ -449,8 +441,7 @@ namespace GaltaTra
         private Dictionary<string, string> GetJSONtoDict(string sResponse)
         {
             Debug.WriteLine(sResponse);
-            Dictionary<string, string> dictResult = new Dictionary<string, string>();
-            dictResult = this.GetDict(sResponse);
+            Dictionary<string, string> dictResult = this.GetDict(sResponse);
 
             if (dictResult.ContainsKey("DEALER_DISTRIBUTOR"))
             {
@@ -564,7 +555,6 @@ namespace GaltaTra
 
         private int UpdateConf(MDB pDBConn, string pStrKey, string pStrValue)
         {
-            int nRowCnt = -1;
             pStrValue = pStrValue.Replace("'", "''");
             pStrKey = pStrKey.Replace("'", "''");
 
@@ -610,9 +600,7 @@ namespace GaltaTra
                 strSql = "INSERT INTO config(ID,VAL) VALUES('" + pStrKey + "','" + pStrValue + "')";
 
             oReader.Close();
-            nRowCnt = pDBConn.ExecuteNonQuery(strSql);
-
-            return nRowCnt;
+            return pDBConn.ExecuteNonQuery(strSql);
         }
     }
 }
