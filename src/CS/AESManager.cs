@@ -11,7 +11,7 @@ namespace GaltaTra.CS
             StringBuilder tResultStr = new StringBuilder();
 
             byte[] tKey = Properties.Resources.UserData;
-            byte[] tPlanTextBytes = Encoding.UTF8.GetBytes(pStrPlainText);
+            byte[] tPlainTextBytes = Encoding.UTF8.GetBytes(pStrPlainText);
 
             RijndaelManaged tRijndael = new RijndaelManaged();
             tRijndael.Mode = CipherMode.ECB;
@@ -20,15 +20,15 @@ namespace GaltaTra.CS
             tRijndael.Key = tKey;
             ICryptoTransform tEncryptor = tRijndael.CreateEncryptor();
 
-            byte[] tEnrypetedBytes = tEncryptor.TransformFinalBlock(tPlanTextBytes, 0, tPlanTextBytes.Length);
+            byte[] tEncryptedBytes = tEncryptor.TransformFinalBlock(tPlainTextBytes, 0, tPlainTextBytes.Length);
             tEncryptor.Dispose();
             tRijndael.Dispose();
 
             //인코딩결과값확인
-            foreach (byte i in tEnrypetedBytes)
+            foreach (byte tByte in tEncryptedBytes)
             {
 
-                tResultStr.AppendFormat("{0:x2}", i);
+                tResultStr.AppendFormat("{0:x2}", tByte);
 
             }
             return tResultStr.ToString();
