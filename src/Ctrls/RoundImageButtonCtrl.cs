@@ -347,15 +347,14 @@ namespace GaltaTra.Ctrls
         }
 
         /// <summary>
-        /// The parameter shadows the field of the same name. Custom returns at once and keeps the
-        /// current paths and font.
+        /// Custom returns at once and keeps the current paths and font.
         /// </summary>
-        private void SetButtonType(RoundButtonType _ButtonType)
+        private void SetButtonType(RoundButtonType pButtonType)
         {
-            if (_ButtonType == RoundButtonType.Custom)
+            if (pButtonType == RoundButtonType.Custom)
                 return;
 
-            switch (_ButtonType)
+            switch (pButtonType)
             {
                 case RoundButtonType.Main:
                     MouseClickCenterPath = "C:/gvci/images/buttons/ve_main_bg_bt_c.png";
@@ -474,16 +473,16 @@ namespace GaltaTra.Ctrls
             TextureBrush centerBrush = null;
 
             // A state with no image falls back to the normal image, for example when no hover path
-            // is set. Each loop runs at most once.
-            while (_imageCenter == null && _imageNormalCenter != null)
+            // is set.
+            if (_imageCenter == null && _imageNormalCenter != null)
             {
                 _imageCenter = _imageNormalCenter;
             }
-            while (_imageRight == null && _imageNormalRight != null)
+            if (_imageRight == null && _imageNormalRight != null)
             {
                 _imageRight = _imageNormalRight;
             }
-            while (_imageLeft == null && _imageNormalLeft != null)
+            if (_imageLeft == null && _imageNormalLeft != null)
             {
                 _imageLeft = _imageNormalLeft;
             }
@@ -632,13 +631,13 @@ namespace GaltaTra.Ctrls
         }
 
         /// <summary>
-        /// The ScaleTransform that follows multiplies X and Width by fScanHorz, so both are divided
+        /// The ScaleTransform that follows multiplies X and Width by fScaleHorz, so both are divided
         /// by it here and the text lands back inside the padded area in device pixels. For example,
         /// X 5 at scale 0.5 becomes 10 and is drawn at 5. Y is pushed 2 pixels down in every case.
         /// </summary>
-        private RectangleF setNewRectangle(Rectangle rect, float fScanHorz)
+        private RectangleF setNewRectangle(Rectangle rect, float fScaleHorz)
         {
-            return new RectangleF() { X = rect.X / fScanHorz, Y = rect.Y + 2, Width = rect.Width / fScanHorz, Height = rect.Height };
+            return new RectangleF() { X = rect.X / fScaleHorz, Y = rect.Y + 2, Width = rect.Width / fScaleHorz, Height = rect.Height };
         }
 
         /// <summary>
@@ -748,11 +747,11 @@ namespace GaltaTra.Ctrls
         private static System.Collections.Generic.Dictionary<string, Image> dicImages = new Dictionary<string,Image>();
 
         /// <summary>
-        /// pstrPath절대경로를 파라메터로 입력받아
+        /// imageFullPath절대경로를 파라메터로 입력받아
         /// 경로에 있는 이미지를 불러와 반환한다.
         /// </summary>
         /// <param name="imageFullPath">절대 경로</param>
-        /// <returns>경로로 부터 변환된 이미지, Loaad 실패시 NULL</returns>
+        /// <returns>경로로 부터 변환된 이미지, Load 실패시 NULL</returns>
         public static Image GetImage(string imageFullPath)
         {
             if (string.IsNullOrEmpty(imageFullPath))
