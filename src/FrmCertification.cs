@@ -421,7 +421,6 @@ namespace GaltaTra
                 Debug.WriteLine(sResponse);
                 sReader.Close();
                 stream.Close();
-                hResp.Close();
 
                 dictResult = this.GetJSONtoDict(sResponse);
             }
